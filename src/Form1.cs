@@ -293,13 +293,16 @@ namespace WinTrace
     /// </summary>
     public void Trace_Run()
     {
-      // Trace_Run runs on the worker thread started by Trace, and from here on it touches the
-      // form's controls directly.
+      // Trace_Run runs on the worker thread started by Trace: it touches the form's controls
+      // only through Invoke, on the form's thread.
+      string host = "";
+      OnFormThread(delegate
+      {
       button_Trace.Enabled = false;
       button_Stop.Enabled = true;
       button_Options.Enabled = false;
 
-      string host = comboBox_HostName.Text.ToLower().Trim();
+      host = comboBox_HostName.Text.ToLower().Trim();
       if (host.StartsWith("http://")) host = host.Replace("http://", "");
       if (host.StartsWith("https://")) host = host.Replace("https://", "");
       if (host.IndexOf("/") != -1) host = host.Substring(0, host.IndexOf("/"));
@@ -314,22 +317,23 @@ namespace WinTrace
         if (comboBox_HostName.Items.Count == max_hostname) comboBox_HostName.Items.RemoveAt(max_hostname - 1);
         comboBox_HostName.Items.Insert(0, host);
       }
+      });
 
       if (!hostnameList.Contains(host))
       {
-        // The shared list appends at the end and drops its last entry when full, so the entry just
-        // added before can be removed. The Options handler inserts these at the top, so the reload
+        // The shared list is kept oldest first: it appends at the end and drops its first entry,
+        // the oldest, when full. The Options handler inserts these at the top, so the reload
         // shows them newest first.
-        if (hostnameList.Count == max_hostname) hostnameList.RemoveAt(max_hostname - 1);
+        if (hostnameList.Count == max_hostname) hostnameList.RemoveAt(0);
         hostnameList.Add(host);
       }
 
-			textBox_Out.Text += "\r\nTrace : " + comboBox_HostName.Text;
+			Print("\r\nTrace : " + host);
 			try 
 			{
-				IPAddress dest=Dns.Resolve(comboBox_HostName.Text).AddressList[0];
-				textBox_Out.Text+="    [ " + dest.ToString() + " ]";
-				textBox_Out.Text += "\r\n------------------------------------------------------------------------------------------------------";
+				IPAddress dest=Dns.Resolve(host).AddressList[0];
+				Print("    [ " + dest.ToString() + " ]");
+				Print("\r\n------------------------------------------------------------------------------------------------------");
 				Socket hSocket = new Socket( AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.Icmp ); 
 				IPEndPoint ipepServer = new IPEndPoint( dest, 80 );
 				IPAddress address = Dns.GetHostByName( Dns.GetHostName() ).AddressList[ 0 ];
@@ -351,7 +355,7 @@ namespace WinTrace
 				byte[] tab = CreatePacket( req );
 				IPAddress local = Dns.Resolve( Dns.GetHostName() ).AddressList[ 0 ];
 				string country = GetCountry( local );
-				textBox_Out.Text += String.Format("\r\nlocal ->   IP= {0,-16}         {1, -45}  {2}", local.ToString(), Dns.GetHostName(), country);
+				Print(String.Format("\r\nlocal ->   IP= {0,-16}         {1, -45}  {2}", local.ToString(), Dns.GetHostName(), country));
 				count_error = 0;
 				byte[] buff; 
 				for ( i = 1; i <= ICMPConstants.MAX_TTL; i++ ) 
@@ -369,8 +373,7 @@ namespace WinTrace
 						res = hSocket.SendTo(tab,tab.Length,SocketFlags.None, ipepServer); 
             if (res == -1)
             {
-              textBox_Out.Text += "\r\nError sending data";
-              Display();
+              Print("\r\nError sending data");
               count_error++;
             }
             res = hSocket.ReceiveFrom( buff, buff.Length, SocketFlags.None, ref ep ); 
@@ -382,20 +385,17 @@ namespace WinTrace
 						// a fourth leaves the loop. A reply resets the count to zero.
 						if (count_error < 3)
 						{
-							textBox_Out.Text+="\r\n"+System.String.Format("TTL= {0,-5}", i );
-							Display();
+							Print("\r\n"+System.String.Format("TTL= {0,-5}", i ));
 							count_error++;
 							continue;
 						}
 						break; 
 					} 
-					// t2.Milliseconds is only the millisecond part of the span, so a reply taking
-					// 1.2 s is shown as 200 ms.
+					// The whole span in milliseconds, so a reply taking 1.2 s is shown as 1200 ms.
 					TimeSpan t2 = DateTime.Now - time; 
 					if (res == -1)
 					{
-						textBox_Out.Text += "\r\nError getting data";
-						Display();
+						Print("\r\nError getting data");
 						count_error++;
 					}
           try
@@ -408,8 +408,7 @@ namespace WinTrace
           }
 
 					country= GetCountry(((IPEndPoint)(ep)).Address);
-          textBox_Out.Text+="\r\n"+String.Format("TTL= {0,-5} IP= {1,-16} {2,3} ms  {3, -45}  {4}" , i , ((IPEndPoint)(ep)).Address, t2.Milliseconds,hostname, country);
-					Display(); 
+          Print("\r\n"+String.Format("TTL= {0,-5} IP= {1,-16} {2,3} ms  {3, -45}  {4}" , i , ((IPEndPoint)(ep)).Address, (int)t2.TotalMilliseconds,hostname, country));
 					count_error=0;
 					// The reply buffer starts with a 20-byte IP header, so the ICMP type is at
 					// byte 20 and the identifier is at byte 24; both are compared with the id at
@@ -421,35 +420,59 @@ namespace WinTrace
 					// and counts as an error, so the final summary reports "ICMP Errors".
 					if (buff[20] != ICMPConstants.ICMP_TIMEEXCEEDED)
 					{
-						textBox_Out.Text+="\r\n"+"Unexpected reply, quitting...";
+						Print("\r\n"+"Unexpected reply, quitting...");
 						count_error++;
 						break;
 					}
 				} 
 				if (count_error == 0)
 				{
-					textBox_Out.Text+="\r\n" +"Normal end of trace\r\n";
-					Display(); 
+					Print("\r\n" +"Normal end of trace\r\n");
 				}
 				else
 				{
-					textBox_Out.Text+="\r\n" +"ICMP Errors\r\n";
-					Display(); 
+					Print("\r\n" +"ICMP Errors\r\n");
 				}
 			}
-			catch (System.Threading.ThreadAbortException) {textBox_Out.Text+="\r\n";Display(); }
-			catch (SocketException) { textBox_Out.Text+="\r\n" +"Unknown host\r\n";Display(); }
-			catch (Exception ex) { textBox_Out.Text+="\r\n" +ex.Message+"\r\n";Display(); }
+			catch (System.Threading.ThreadAbortException) {Print("\r\n"); }
+			catch (SocketException) { Print("\r\n" +"Unknown host\r\n"); }
+			catch (Exception ex) { Print("\r\n" +ex.Message+"\r\n"); }
 			finally 
 			{	
+				OnFormThread(delegate
+				{
 				Display(); 
 				button_Trace.Enabled=true;
 				button_Stop.Enabled=false;
 				button_Options.Enabled=true;
+				});
 			}
+			OnFormThread(delegate
+			{
 			button_Trace.Enabled=true;
 			button_Stop.Enabled=false;
 			button_Options.Enabled=true;
+			});
+		}
+
+		/// <summary>
+		/// Runs work on the form's thread; once the window is closed, nothing is left to show.
+		/// </summary>
+		private void OnFormThread(MethodInvoker work)
+		{
+			try
+			{
+				Invoke(work);
+			}
+			catch (InvalidOperationException) { }
+		}
+
+		/// <summary>
+		/// Appends text to the output and shows its last line, on the form's thread.
+		/// </summary>
+		private void Print(string text)
+		{
+			OnFormThread(delegate { textBox_Out.Text += text; Display(); });
 		}
 
 		public static byte[] CreatePacket( REQUEST req ) 
@@ -488,8 +511,8 @@ namespace WinTrace
     public void Display()
     {
 			textBox_Out.Focus();
-			int i= textBox_Out.GetLineFromCharIndex(textBox_Out.TextLength);
-			int t = textBox_Out.GetFirstCharIndexFromLine(i);
+			// The start of the last line: the position after the text's last line break.
+			int t = textBox_Out.Text.LastIndexOf('\n') + 1;
 
 			textBox_Out.SelectionStart = t;
 			textBox_Out.ScrollToCaret();
