@@ -329,12 +329,13 @@ namespace WinTrace
       }
 
 			Print("\r\nTrace : " + host);
+			Socket hSocket = null;
 			try 
 			{
 				IPAddress dest=Dns.Resolve(host).AddressList[0];
 				Print("    [ " + dest.ToString() + " ]");
 				Print("\r\n------------------------------------------------------------------------------------------------------");
-				Socket hSocket = new Socket( AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.Icmp ); 
+				hSocket = new Socket( AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.Icmp ); 
 				IPEndPoint ipepServer = new IPEndPoint( dest, 80 );
 				IPAddress address = Dns.GetHostByName( Dns.GetHostName() ).AddressList[ 0 ];
 				IPEndPoint np = new IPEndPoint(address,80);
@@ -439,6 +440,7 @@ namespace WinTrace
 			catch (Exception ex) { Print("\r\n" +ex.Message+"\r\n"); }
 			finally 
 			{	
+				if (hSocket != null) hSocket.Close();
 				OnFormThread(delegate
 				{
 				Display(); 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -586,9 +587,10 @@ namespace WinTrace
 						oldtxt = textBox_Old_Countries.Lines[i];
 						newtxt = textBox_New_Countries.Lines[i];
 						// Replacements run in list order over the whole text, each seeing the
-						// result of the ones before. A match can be anywhere in a line, not only a
-						// whole field. Blank old lines are skipped.
-						if (oldtxt != "") csvFile = csvFile.Replace(oldtxt,newtxt);
+						// result of the ones before. Only a whole field matches (quoted or not), so
+						// a name that is part of another name leaves that one alone. Blank old lines
+						// are skipped.
+						if (oldtxt != "") csvFile = Regex.Replace(csvFile,"(?<=(^|,)\"?)"+Regex.Escape(oldtxt)+"(?=\"?(,|\r?$))",newtxt.Replace("$","$$"),RegexOptions.Multiline);
 					}
 				}
 				

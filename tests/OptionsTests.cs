@@ -107,7 +107,7 @@ public class OptionsTests
 	[Fact]
 	public void CountryNamesAreListedAndReplacedInTheOpenedFile()
 	{
-		const string text = "1,2,Beta\r\n3,4,Alpha\r\n5,6,Beta\r\n";
+		const string text = "1,2,Beta\r\n3,4,Alpha\r\n5,6,Beta\r\n7,8,Betamax\r\n";
 		string path = NewFile("ip-to-country.txt", text);
 		using (Form1 form = Ui.Start())
 		{
@@ -120,16 +120,16 @@ public class OptionsTests
 				Assert.Equal(path, Ui.Get<TextBox>(dialog, "textBox_txt_File").Text);
 				Assert.True(Ui.Get<Button>(dialog, "button_Get_Countries_List").Enabled);
 				Ui.Call(dialog, "Button_Get_Countries_ListClick");
-				Assert.Equal("Alpha\r\nBeta\r\n", Ui.Get<TextBox>(dialog, "textBox_Old_Countries").Text);
+				Assert.Equal("Alpha\r\nBeta\r\nBetamax\r\n", Ui.Get<TextBox>(dialog, "textBox_Old_Countries").Text);
 
 				TextBox newNames = Ui.Get<TextBox>(dialog, "textBox_New_Countries");
 				newNames.Text = "Gamma";
 				Assert.Equal("There are not the same number of items for the 2 lists.", Ui.Message("OK", () => Ui.Call(dialog, "Button_Replace_ListClick")));
-				newNames.Text = "Gamma\r\nDelta";
+				newNames.Text = "Gamma\r\nDelta\r\nBetamax";
 				Ui.Message("No", () => Ui.Call(dialog, "Button_Replace_ListClick"));
 				Assert.Equal(text, File.ReadAllText(path));
 				Ui.Message("Yes", () => Ui.Call(dialog, "Button_Replace_ListClick"));
-				Assert.Equal("1,2,Delta\r\n3,4,Gamma\r\n5,6,Delta\r\n", File.ReadAllText(path));
+				Assert.Equal("1,2,Delta\r\n3,4,Gamma\r\n5,6,Delta\r\n7,8,Betamax\r\n", File.ReadAllText(path));
 			});
 		}
 	}
