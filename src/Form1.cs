@@ -364,7 +364,7 @@ namespace WinTrace
 					buff = new byte[256];
 					// The hop number is passed as the option value on every pass, so each probe
 					// goes out with a rising hop limit, 1 up to MAX_TTL.
-					hSocket.SetSocketOption( SocketOptionLevel.IP, SocketOptionName.ReuseAddress, i );
+					hSocket.SetSocketOption( SocketOptionLevel.IP, SocketOptionName.IpTimeToLive, i );
 					hSocket.SetSocketOption( SocketOptionLevel.Socket, SocketOptionName.SendTimeout, sendTimeout );
           hSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, receiveTimeout);
 					DateTime time = DateTime.Now; 
