@@ -339,17 +339,17 @@ namespace WinTrace
 				IPEndPoint ipepServer = new IPEndPoint( dest, 80 );
 				IPAddress address = Dns.GetHostByName( Dns.GetHostName() ).AddressList[ 0 ];
 				IPEndPoint np = new IPEndPoint(address,80);
-				EndPoint ep = (EndPoint)np;
+				EndPoint ep = np;
 				REQUEST req = new REQUEST();
-				ICMP humm = new ICMP(); 
-				humm.type =  8;
-				humm.code =  0;
-				humm.checksum = 0;
+				ICMP icmp = new ICMP(); 
+				icmp.type =  ICMPConstants.ICMP_ECHOREQ;
+				icmp.code =  0;
+				icmp.checksum = 0;
 				// The id is the current millisecond, 0-999, so replies from a trace run a moment
 				// earlier can carry a different id.
-				humm.id = (ushort)DateTime.Now.Millisecond;
-				humm.seq = 0;
-				req.m_icmp =  humm;
+				icmp.id = (ushort)DateTime.Now.Millisecond;
+				icmp.seq = 0;
+				req.m_icmp =  icmp;
 				req.m_data = new byte[PACKET_SIZE]; 
 				int i; for ( i = 0; i < req.m_data.Length; i++ ) 
 					req.m_data[ i ] = (byte)'S';
@@ -381,7 +381,6 @@ namespace WinTrace
 					} 
 					catch 
 					{
-						TimeSpan span = DateTime.Now - time; 
 						// Up to three timeouts or failures in a row are shown as empty hop lines;
 						// a fourth leaves the loop. A reply resets the count to zero.
 						if (count_error < 3)
@@ -493,7 +492,7 @@ namespace WinTrace
 			// One's-complement sum of 16-bit words, read in machine byte order; the fold is
 			// independent of byte order, so the stored result is valid on the wire.
 			for ( i = 0; i < buff.Length; i += 2) 	
-				cksum_buffer += (int)(Convert.ToUInt16( BitConverter.ToUInt16( buff, i ) ) ); 
+				cksum_buffer += BitConverter.ToUInt16( buff, i ); 
 			// The first fold adds the carries above bit 15 back into the low 16 bits; the second
 			// fold catches a carry made by the first. Example: 0x2FFFE folds to 0x2 + 0xFFFE =
 			// 0x10000, then to 0x10000 + 0x1, whose low 16 bits are 0x0001.
