@@ -247,10 +247,9 @@ namespace WinTrace
 			try
 			{
 				// ---> Inverse the initial list.
-				List<string> tmp_list = new List<string>(); 
 				// tmp_list refers to Form1's list itself. Reading from the end shows the stored
 				// order reversed.
-				tmp_list = Form1.hostnameList;
+				List<string> tmp_list = Form1.hostnameList;
 				
 				// ---> Build the text list.
 				string text_list = "";
@@ -340,7 +339,6 @@ namespace WinTrace
 				
 				
 				// ---> Build the text list.
-				item = "";
 				string text_list = "";
 				for(int i=0; i<hostnameList.Count; i++)
 				{
